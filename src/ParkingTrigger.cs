@@ -1,0 +1,86 @@
+using UnityEngine;
+using System.Collections;
+
+public class ParkingTrigger : MonoBehaviour {
+
+	#region Variables
+
+		public  static bool Isouter_topCollider;
+		public  static bool Isouter_ButtomCollider;
+		public  static bool Isouter_LeftCollider;
+		public  static bool Isouter_RightCollider;
+		public bool IsinnerCollider;
+		public static GameObject PlayerCar;
+		public static bool parked;
+		private MasterPlayer parking;
+		
+	#endregion
+
+	#region start + update
+
+		// Use this for initialization
+		void  Start (){
+		
+			IsinnerCollider=false;
+			Isouter_topCollider = false;
+			Isouter_ButtomCollider=false;
+			Isouter_LeftCollider=false;
+			Isouter_RightCollider=false;
+			this.parking= (MasterPlayer) FindObjectOfType (typeof(MasterPlayer));
+			parked=false;
+		}
+		
+
+
+
+    #endregion
+
+
+	#region TriggerFunctions
+
+        public void OnTriggerEnter(Collider ParkingArea)
+        {
+			
+				if(ParkingArea.gameObject.tag =="Player")
+				{
+					IsinnerCollider=true;
+					if(ParkingArea.gameObject.transform.parent.gameObject.transform.parent != null)
+					{
+						Debug.Log("true1");
+						ParkingArea.gameObject.transform.parent.gameObject.transform.parent.gameObject.rigidbody.drag=1;
+					}
+						
+					else
+					{
+						Debug.Log("true2");
+						ParkingArea.gameObject.transform.parent.gameObject.rigidbody.drag=1;
+					}
+					parked=true;
+					StartCoroutine(levelComplete());
+				}
+				
+				
+				
+        }
+
+        public void OnTriggerExit(Collider ParkingArea)
+        {
+			
+				if(ParkingArea.gameObject.tag =="Player")
+				{
+					IsinnerCollider=false;
+					Debug.Log("carExit");
+				}
+				
+				
+        }
+		
+		
+    #endregion
+	
+	IEnumerator levelComplete()
+	{
+		yield return new WaitForSeconds(2f);
+		parking.LeveComplete();	
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Top edge trigger: the top flag is set on "Player" enter and cleared on exit.
+/// </summary>
+public class Parking_Top : MonoBehaviour {
+
+	public void OnTriggerEnter(Collider ParkingArea)
+	
+	{
+		if(ParkingArea.gameObject.tag == "Player") {
+			ParkingTrigger.Isouter_topCollider = true;
+	}
+		
+	}
+	
+	
+	public void OnTriggerExit(Collider ParkingArea)
+	{
+		if(ParkingArea.gameObject.tag == "Player") {
+			ParkingTrigger.Isouter_topCollider = false;
+		}	
+	}
+}
