@@ -44,8 +44,7 @@ public class CarGameplay : MonoBehaviour {
 			foreach (ContactPoint contact in collision.contacts) {
 				if(ispartical == false)
 				{
-					Instantiate (partical_prefab,contact.point,Quaternion.identity);
-					particalobject = GameObject.Find("explosion_asteroid(Clone)");
+					particalobject = (GameObject)Instantiate (partical_prefab,contact.point,Quaternion.identity);
 					killSelf(2.0f);
 					ispartical=true;
 					
@@ -63,11 +62,11 @@ public class CarGameplay : MonoBehaviour {
 			zombie = collision.gameObject;
 			// Destroy takes effect after this frame, so the contacts below can still be read.
 			Destroy(zombie);
+			player_State.killedZombie++;
 			foreach (ContactPoint contact in collision.contacts) {
 				if(ispartical2 == false)
 				{
-					Instantiate (partical_prefab2,contact.point,Quaternion.identity);
-					particalobject = GameObject.Find("Fireworks(Clone)");
+					particalobject = (GameObject)Instantiate (partical_prefab2,contact.point,Quaternion.identity);
 					killSelf(1.0f);
 					ispartical2=true;
 					
@@ -85,8 +84,9 @@ public void killSelf(float timeKill)
 
 public IEnumerator killNow(float timeKill)
 	{
+		GameObject particle = particalobject;
 		yield return new WaitForSeconds(timeKill);
-		Destroy (particalobject);
+		Destroy (particle);
 		yield return new WaitForSeconds(0.5f);
 	}
 	

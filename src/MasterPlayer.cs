@@ -31,7 +31,8 @@ public class MasterPlayer : MonoBehaviour
     private UILabel ZombieDead;
     private GameObject niddle;
     private GameObject[] ZombieObject;
-    private int totalZombie, killedZombie, targetZombie, currentlevel;
+    private int totalZombie, targetZombie, currentlevel;
+    public int killedZombie;
     public static int remainZombie;
     public GameObject particle;
     /// <summary>
