@@ -31,16 +31,15 @@ public abstract class Play
 		return output.ToString();
 	}
 
-	// Starts a new game and plays the level with car N, unlocked, as the next level it has to play.
-	protected string Round(string level, int car = 1)
+	// Starts a new game and plays the level with car N, unlocked, after it has completed
+	// `progress` levels (at least enough to open this one).
+	protected string Round(string level, int car = 1, int progress = 0)
 	{
 		host = null;
 		Run();
-		int number = int.Parse(level.Substring(5));
 		if (car > 1)
 			PlayerPrefs.SetInt("Car" + (car - 1) + "Level", 5);
-		if (PlayerPrefs.GetInt("Car" + car + "Level") < number - 1)
-			PlayerPrefs.SetInt("Car" + car + "Level", number - 1);
+		PlayerPrefs.SetInt("Car" + car + "Level", Math.Max(progress, int.Parse(level.Substring(5)) - 1));
 		Run("click Play");
 		for (int i = 1; i < car; i++)
 			Run("click CarBttn2");
@@ -51,4 +50,9 @@ public abstract class Play
 	protected static string Text(string name) => Find(name).GetComponent<UILabel>().text;
 	protected static bool Enabled(string name) => Find(name).GetComponent<UIButton>().isEnabled;
 	protected static bool Shown(string name) => Find(name) != null;
+
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True((expected - actual).magnitude < 0.05f, "expected " + expected + ", was " + actual);
+	}
 }
