@@ -58,7 +58,7 @@ public class Host
 
 	static void Frames(float seconds)
 	{
-		for (int i = 0; i < Math.Round(seconds / frameTime); i++)
+		for (int count = (int)Math.Round(seconds / frameTime); count > 0; count--)
 			Frame();
 	}
 
