@@ -19,7 +19,7 @@ public class LevelselectScreenControl : MonoBehaviour {
 		LevelMainButton2=GameObject.Find("Second10Level_Bttn");
 		
 		LevelMainButton1.GetComponent<UIButton>().isEnabled=false;
-		LevelMainButton2.GetComponent<UIButton>().isEnabled=false;
+		LevelMainButton2.GetComponent<UIButton>().isEnabled=true;
 		
 		First10levelPanel.SetActiveRecursively(true);
 		Second10levelPanel.SetActiveRecursively(false);

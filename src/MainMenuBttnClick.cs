@@ -166,6 +166,7 @@ public class MainMenuBttnClick : MonoBehaviour {
 						
 						
 					} else {
+						Debug.Log("Score report failed");
 						}
 				} );
 			}
@@ -176,7 +177,9 @@ public class MainMenuBttnClick : MonoBehaviour {
 					if (success) {
 
 						Debug.Log("You've successfully logged in");
-						((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
+						Social.ReportScore((long)(TotalScore),leaderboard,(bool reported) => {
+							((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
+						} );
 					
 					} else {
 						Debug.Log("Login failed for some reason");

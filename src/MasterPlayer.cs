@@ -350,9 +350,10 @@ public class MasterPlayer : MonoBehaviour
             gameObject.transform.parent.gameObject.rigidbody.drag = 0.5f;
             yield return new WaitForSeconds(4f);
             levelFailed();
+            yield break;
         }
-        // The coroutine restarts itself instead of looping. WaitForSeconds uses scaled time, so
-        // Pause (timeScale 0) also stops these checks.
+        // The coroutine restarts itself instead of looping, until a fall fails the level.
+        // WaitForSeconds uses scaled time, so Pause (timeScale 0) also stops these checks.
         StartCoroutine(timeUpdater());  
 
     }
@@ -517,8 +518,9 @@ public class MasterPlayer : MonoBehaviour
         Timeup_Panel.SetActiveRecursively(false);
         Pause_Panel.SetActiveRecursively(false);
         GameComplete_Panel.SetActiveRecursively(false);
-		// An interstitial object is shown only once, so a new one is loaded here for the next
-		// pause or end screen.
+		// An interstitial object is shown only once, so the old one is destroyed and a new one is
+		// loaded here for the next pause or end screen.
+		interstitial.Destroy ();
 		RequestInterstitial ();
     }
 

@@ -69,6 +69,7 @@ public class ParkingTrigger : MonoBehaviour {
 				if(ParkingArea.gameObject.tag =="Player")
 				{
 					IsinnerCollider=false;
+					StopAllCoroutines();
 					Debug.Log("carExit");
 				}
 				

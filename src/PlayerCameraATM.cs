@@ -42,6 +42,8 @@ public class PlayerCameraATM : MonoBehaviour {
 	}
 
 	void Update () {
+		if(!target)
+			return;
 		// reset seeds lastPos and the heading from the target, so the first velocity sample is not
 		// measured from the origin.
 		if(reset)

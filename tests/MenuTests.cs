@@ -72,8 +72,10 @@ public class MainMenuTests : Play
 	{
 		PlayerPrefs.SetInt("TotalScore", 1500);
 		Run("click Play", "click Button_Back");
-		Assert.Contains("Leaderboard LEADERBOARD_ID: no score", Run("click SubmitScore"));
 		Assert.Contains("Leaderboard LEADERBOARD_ID: 1500", Run("click SubmitScore"));
+		PlayerPrefs.SetInt("TotalScore", 2000);
+		Run("click Play", "click Button_Back");
+		Assert.Contains("Leaderboard LEADERBOARD_ID: 2000", Run("click SubmitScore"));
 	}
 }
 
@@ -162,12 +164,17 @@ public class LevelSelectTests : Play
 	}
 
 	[Fact]
-	public void PageButtonsStayDisabled()
+	public void PageButtonsSwitchBetweenTheTwoPages()
 	{
 		Run("click Play", "click Button_Drive");
 		Assert.Contains("Frist10Level_Bttn is disabled", Run("click Frist10Level_Bttn"));
-		Assert.Contains("Second10Level_Bttn is disabled", Run("click Second10Level_Bttn"));
 		Assert.True(Shown("Level1"));
 		Assert.False(Shown("Level11"));
+		Run("click Second10Level_Bttn");
+		Assert.True(Shown("Level11"));
+		Assert.False(Shown("Level1"));
+		Assert.False(Enabled("Second10Level_Bttn"));
+		Run("click Frist10Level_Bttn");
+		Assert.True(Shown("Level1"));
 	}
 }

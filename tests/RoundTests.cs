@@ -83,7 +83,9 @@ public class RoundTests : Play
 	public void ParkingCompletesTheLevelOnce()
 	{
 		Go();
-		Run("drive 0 1 100 2", "enter ParkingArea", "wait 1.9");
+		Run("drive 0 1 100 2", "enter ParkingArea", "wait 1", "exit ParkingArea", "wait 1.5");
+		Assert.False(Shown("LevelComplete_Panel"));
+		Run("enter ParkingArea", "wait 1.9");
 		Assert.Equal(1f, Find("Player1").rigidbody.drag);
 		Assert.False(Shown("LevelComplete_Panel"));
 		Assert.Contains("Interstitial ad shown", Run("wait 0.2"));

@@ -85,5 +85,8 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine("Interstitial ad shown");
 			Open();
 		}
+
+		// Releases the ad; it can't be shown after this.
+		public void Destroy() => loaded = false;
 	}
 }

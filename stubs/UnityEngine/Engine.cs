@@ -62,7 +62,7 @@ namespace UnityEngine
 				if (script.started && script.gameObject.activeInHierarchy)
 					Call(script, "Update");
 			foreach (var routine in routines.ToList())
-				if (!routine.owner)
+				if (!routine.owner || !routines.Contains(routine))
 					routines.Remove(routine);
 				else if (frame >= routine.resumeFrame && clock >= routine.resumeAt - 1e-5)
 					Resume(routine);
@@ -94,6 +94,8 @@ namespace UnityEngine
 			routines.Add(routine);
 			Resume(routine);
 		}
+
+		public static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
 		static void Resume(Routine routine)
 		{
