@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class LevelControl : MonoBehaviour
 {
@@ -17,7 +16,6 @@ public class LevelControl : MonoBehaviour
 	
 	
 	private string player_name;
-	private static Dictionary<string, int> ds;
 	
 	
 	

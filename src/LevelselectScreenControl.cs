@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 public class LevelselectScreenControl : MonoBehaviour {
 	
 	 public GameObject First10levelPanel;
@@ -9,7 +8,6 @@ public class LevelselectScreenControl : MonoBehaviour {
 	private GameObject LevelMainButton2;
 	
 	
-	private static Dictionary<string, int> dt;
 	
 	void  Start (){
 		MasterAudio.MasterVolumeLevel=PlayerPrefs.GetFloat("SFXvoulme");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using GooglePlayGames;
 
 
@@ -70,7 +69,6 @@ public class MainMenuBttnClick : MonoBehaviour {
 	}
 	
 
-	private static Dictionary<string, int> ee;
 
 	void OnClick()
 	{
