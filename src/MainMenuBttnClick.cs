@@ -157,7 +157,7 @@ public class MainMenuBttnClick : MonoBehaviour {
 			case "SubmitScore":
 			if (Social.localUser.authenticated) {
 				
-				Social.ReportScore((long)(TotalScore),leaderboard,(bool success) => {
+				Social.ReportScore(TotalScore,leaderboard,(bool success) => {
 					if (success) {
 
 						((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
@@ -175,7 +175,7 @@ public class MainMenuBttnClick : MonoBehaviour {
 					if (success) {
 
 						Debug.Log("You've successfully logged in");
-						Social.ReportScore((long)(TotalScore),leaderboard,(bool reported) => {
+						Social.ReportScore(TotalScore,leaderboard,(bool reported) => {
 							((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
 						} );
 					

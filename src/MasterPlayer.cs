@@ -105,8 +105,8 @@ public class MasterPlayer : MonoBehaviour
         // Splits on lowercase 'l' only. "Level3" gives "Leve" and "3", so the current level is 3.
         // "Level10" gives 10. Scene names must have exactly one lowercase 'l', placed right before
         // the number.
-        String[] tok = SceneName.Split('l');
-        currentlevel = int.Parse(tok[1]);
+        String[] sceneNameParts = SceneName.Split('l');
+        currentlevel = int.Parse(sceneNameParts[1]);
         targetZombie = levelTarget[currentlevel - 1];
 
         // These statics outlive the previous scene, so they are cleared here. A heightLimit of 0
@@ -128,9 +128,8 @@ public class MasterPlayer : MonoBehaviour
         // Carname must be car1 to car6. "car3" split on 'r' gives "ca" and "3", so it selects row
         // 2 of cameraP and levelTimer. Any other value throws here or leaves player null.
         player_name = PlayerPrefs.GetString("Carname");
-        String s = player_name;
-        String[] Tok = s.Split('r');
-        int carNo = int.Parse(Tok[1]);
+        String[] carNameParts = player_name.Split('r');
+        int carNo = int.Parse(carNameParts[1]);
          
         PlayerCameraATM._distance = cameraP[carNo - 1, 0];
         PlayerCameraATM._height = cameraP[carNo - 1, 1];
