@@ -30,10 +30,10 @@ public class MasterPlayer : MonoBehaviour
     private UILabel LFScore;
     private UILabel ZombieDead;
     private GameObject niddle;
-    private GameObject[] ZombieObject;
-    private int totalZombie, targetZombie, currentlevel;
+    private GameObject[] heightLimitObjects;
+    private int totalHeightLimits, targetZombie, currentlevel;
     public int killedZombie;
-    public static int remainZombie;
+    public static int remainHeightLimits;
     public GameObject particle;
     /// <summary>
     /// Static, so it survives scene loads. Start sets it false, and GetReady sets it true once the
@@ -116,13 +116,13 @@ public class MasterPlayer : MonoBehaviour
 
         // Objects tagged Height_Limit are counted and made invisible. They stay in the scene but
         // are not drawn.
-        ZombieObject = GameObject.FindGameObjectsWithTag("Height_Limit");
-        totalZombie = ZombieObject.Length;
-        remainZombie = totalZombie;
+        heightLimitObjects = GameObject.FindGameObjectsWithTag("Height_Limit");
+        totalHeightLimits = heightLimitObjects.Length;
+        remainHeightLimits = totalHeightLimits;
 
-        foreach (GameObject grass in ZombieObject)
+        foreach (GameObject heightLimitObject in heightLimitObjects)
         {
-            grass.renderer.enabled = false;
+            heightLimitObject.renderer.enabled = false;
         }
 
         // Carname must be car1 to car6. "car3" split on 'r' gives "ca" and "3", so it selects row

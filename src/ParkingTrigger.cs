@@ -38,22 +38,22 @@ public class ParkingTrigger : MonoBehaviour {
 
 	#region TriggerFunctions
 
-        public void OnTriggerEnter(Collider ParkingArea)
+        public void OnTriggerEnter(Collider other)
         {
 			
-				if(ParkingArea.gameObject.tag =="Player")
+				if(other.gameObject.tag =="Player")
 				{
 					IsinnerCollider=true;
-					if(ParkingArea.gameObject.transform.parent.gameObject.transform.parent != null)
+					if(other.gameObject.transform.parent.gameObject.transform.parent != null)
 					{
 						Debug.Log("true1");
-						ParkingArea.gameObject.transform.parent.gameObject.transform.parent.gameObject.rigidbody.drag=1;
+						other.gameObject.transform.parent.gameObject.transform.parent.gameObject.rigidbody.drag=1;
 					}
 						
 					else
 					{
 						Debug.Log("true2");
-						ParkingArea.gameObject.transform.parent.gameObject.rigidbody.drag=1;
+						other.gameObject.transform.parent.gameObject.rigidbody.drag=1;
 					}
 					parked=true;
 					StartCoroutine(levelComplete());
@@ -63,10 +63,10 @@ public class ParkingTrigger : MonoBehaviour {
 				
         }
 
-        public void OnTriggerExit(Collider ParkingArea)
+        public void OnTriggerExit(Collider other)
         {
 			
-				if(ParkingArea.gameObject.tag =="Player")
+				if(other.gameObject.tag =="Player")
 				{
 					IsinnerCollider=false;
 					StopAllCoroutines();

@@ -6,19 +6,19 @@ using UnityEngine;
 /// </summary>
 public class Parking_Buttom : MonoBehaviour {
 
-public void OnTriggerEnter(Collider ParkingArea)
+public void OnTriggerEnter(Collider other)
 	
 	{
-			if(ParkingArea.gameObject.tag == "Player") {
+			if(other.gameObject.tag == "Player") {
 			ParkingTrigger.Isouter_ButtomCollider = true;
 			}
 		
 	}
 	
 	
-	public void OnTriggerExit(Collider ParkingArea)
+	public void OnTriggerExit(Collider other)
 	{
-			if(ParkingArea.gameObject.tag == "Player") {
+			if(other.gameObject.tag == "Player") {
 			ParkingTrigger.Isouter_ButtomCollider = false;	
 			}	
 	}
