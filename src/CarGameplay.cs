@@ -10,12 +10,12 @@ public class CarGameplay : MonoBehaviour {
 	GameObject particalobject;
 	GameObject particalobject2;
 	GameObject zombie;
-	MasterPlayer player_State;
+	MasterPlayer masterPlayer;
 	bool carActive;
 
 	
 	void Start(){
-		player_State = (MasterPlayer)FindObjectOfType (typeof(MasterPlayer));
+		masterPlayer = (MasterPlayer)FindObjectOfType (typeof(MasterPlayer));
 		ispartical = false;
 	}
 	
@@ -53,8 +53,8 @@ public class CarGameplay : MonoBehaviour {
 			}
 			// Vibration, hit and collision effect run once per collision, not once per contact.
 			Handheld.Vibrate();
-				player_State.playerHit();
-				    StartCoroutine(player_State.collisioneffect());
+				masterPlayer.playerHit();
+				    StartCoroutine(masterPlayer.collisioneffect());
 				ispartical = false;
 				
 		}
@@ -62,7 +62,7 @@ public class CarGameplay : MonoBehaviour {
 			zombie = collision.gameObject;
 			// Destroy takes effect after this frame, so the contacts below can still be read.
 			Destroy(zombie);
-			player_State.killedZombie++;
+			masterPlayer.killedZombie++;
 			foreach (ContactPoint contact in collision.contacts) {
 				if(ispartical2 == false)
 				{

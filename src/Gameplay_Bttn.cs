@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Gameplay_Bttn : MonoBehaviour {
 
-	MasterPlayer Pausefunction;
+	MasterPlayer masterPlayer;
 	UILabel label;
 	Camera camera1;
 	Camera camera2;
@@ -16,7 +16,7 @@ public class Gameplay_Bttn : MonoBehaviour {
 	void Start () {
 		MasterAudio.MasterVolumeLevel = PlayerPrefs.GetFloat ("SFXvoulme");
 		MasterAudio.PlaylistMasterVolume = PlayerPrefs.GetFloat ("Musicvoulme");
-		Pausefunction= (MasterPlayer)FindObjectOfType (typeof(MasterPlayer));
+		masterPlayer= (MasterPlayer)FindObjectOfType (typeof(MasterPlayer));
 		// Each camera's AudioListener is switched along with it, so only one listener is active at
 		// a time.
 		camera1 = GameObject.Find ("Main CameraA").GetComponent<Camera>();
@@ -53,12 +53,12 @@ public class Gameplay_Bttn : MonoBehaviour {
 		case "Respawn_Bttn":
 			MasterAudio.PlaySound("button");
 			// Respawn is left to MasterPlayer.carReset; timeScale is not touched here.
-			Pausefunction.carReset();
+			masterPlayer.carReset();
 			Debug.Log ("requestSent");
 			break;
 		case "Pause_Bttn":
 			MasterAudio.PlaySound("button");
-			Pausefunction.Pause ();
+			masterPlayer.Pause ();
 			break;
 
 		case "P_Level_bttn":
@@ -79,13 +79,13 @@ public class Gameplay_Bttn : MonoBehaviour {
 			MasterAudio.PlaySound("button");
 		    // Pause is cleared through Resume before the current scene reloads, not by setting
 		    // timeScale directly.
-		    Pausefunction.Resume ();
+		    masterPlayer.Resume ();
 			SMGameEnvironment.Instance.SceneManager.LoadLevel(Application.loadedLevelName);
 			break;
 
 		case "P_Resume_bttn":
 			MasterAudio.PlaySound("button");
-			Pausefunction.Resume();
+			masterPlayer.Resume();
 			break;
 
 		// Unlike the P_ buttons, these TU, LF, LC and GC buttons do not touch timeScale.

@@ -293,23 +293,23 @@ public class MasterPlayer : MonoBehaviour
         {
             return;
         }
-        float end;
+        float yawOffset;
         // On levels whose target is nonzero, the car respawns facing the opposite way to the
         // respawn point's yaw.
         if (levelTarget[currentlevel - 1] == 0)
         {
-            end = 0;
+            yawOffset = 0;
         }
         else
         {
-            end = 180;
+            yawOffset = 180;
         }
 
         // Velocities are cleared so the car does not keep its fall speed or spin after being
         // moved.
         gameObject.transform.parent.rigidbody.velocity = Vector3.zero;
         gameObject.transform.parent.rigidbody.angularVelocity = Vector3.zero;
-        gameObject.transform.parent.transform.eulerAngles = new Vector3(0, respawnObject.transform.eulerAngles.y + end, 0);
+        gameObject.transform.parent.transform.eulerAngles = new Vector3(0, respawnObject.transform.eulerAngles.y + yawOffset, 0);
         // The car is placed 2 units above the respawn point so it drops onto the track instead of
         // intersecting it.
         gameObject.transform.parent.transform.position = new Vector3(respawnObject.transform.position.x, respawnObject.transform.position.y + 2, respawnObject.transform.position.z);

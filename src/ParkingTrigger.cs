@@ -12,7 +12,7 @@ public class ParkingTrigger : MonoBehaviour {
 		public bool IsinnerCollider;
 		public static GameObject PlayerCar;
 		public static bool parked;
-		private MasterPlayer parking;
+		private MasterPlayer masterPlayer;
 		
 	#endregion
 
@@ -26,7 +26,7 @@ public class ParkingTrigger : MonoBehaviour {
 			Isouter_ButtomCollider=false;
 			Isouter_LeftCollider=false;
 			Isouter_RightCollider=false;
-			this.parking= (MasterPlayer) FindObjectOfType (typeof(MasterPlayer));
+			this.masterPlayer= (MasterPlayer) FindObjectOfType (typeof(MasterPlayer));
 			parked=false;
 		}
 		
@@ -82,6 +82,6 @@ public class ParkingTrigger : MonoBehaviour {
 	IEnumerator levelComplete()
 	{
 		yield return new WaitForSeconds(2f);
-		parking.LeveComplete();	
+		masterPlayer.LeveComplete();	
 	}
 }
